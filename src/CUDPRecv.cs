@@ -91,6 +91,8 @@ namespace KOWatch
 
             // canRun is set back to true so that run() can start the threads again.
             canRun = true;
+            // The aborted workRecv does not reach its own last line, which sets this.
+            ConnectionInfoStr = "Nicht Verbunden/Not connected";
         }
 
         public void send(String _data)
