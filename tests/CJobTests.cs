@@ -46,6 +46,11 @@ namespace KOWatch.Tests
             return (T)Form.Invoke(_f);
         }
 
+        public void Ui(Action _a)
+        {
+            Form.Invoke(_a);
+        }
+
         public Control Control(string _name)
         {
             return Form.Controls.Find(_name, true)[0];
@@ -53,7 +58,7 @@ namespace KOWatch.Tests
 
         public void Click(string _button)
         {
-            Ui(() => { ((Button)Control(_button)).PerformClick(); return 0; });
+            Ui(() => ((Button)Control(_button)).PerformClick());
         }
 
         public ListView List(int _n)
@@ -83,7 +88,7 @@ namespace KOWatch.Tests
 
         public void Dispose()
         {
-            Ui(() => { Form.Close(); return 0; });
+            Ui(Form.Close);
             uiThread.Join();
         }
     }
@@ -141,8 +146,8 @@ namespace KOWatch.Tests
         public void RowIsReplacedWhenItsNumberIsAddedAgain()
         {
             int rows = ui.Ui(() => ui.List(1).Items.Count);
-            ui.Ui(() => { ui.Form.AddNewEntry(new string[] { "4/0/0", "a", "0", "", "", "", "", "", "8192", "" }); return 0; });
-            ui.Ui(() => { ui.Form.AddNewEntry(new string[] { "4/0/0", "b", "0", "", "", "", "", "", "8192", "" }); return 0; });
+            ui.Ui(() => ui.Form.AddNewEntry(new string[] { "4/0/0", "a", "0", "", "", "", "", "", "8192", "" }));
+            ui.Ui(() => ui.Form.AddNewEntry(new string[] { "4/0/0", "b", "0", "", "", "", "", "", "8192", "" }));
             Assert.Equal(rows + 1, ui.Ui(() => ui.List(1).Items.Count));
             Assert.Equal("b", ui.Cell("8192", 1));
         }
