@@ -103,6 +103,8 @@ namespace KOWatch {
             //make the connections
             try
             {
+                // A connection of an earlier attempt is closed before it is replaced.
+                try { verbindung.Close(); } catch { }
                 switch (dSource)
                 {
                     case DataSource.MSSQL:

@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Runtime.CompilerServices;
 namespace KOWatch
 {
     /// <summary>
     /// Per-address state keyed by the integer address. It is called from the packet thread and the
     /// XML load thread, and UI changes go through Master.Invoke, which waits for the UI thread.
+    /// Add, AddInitReceived and AddInit run one at a time, so the check-then-add and the
+    /// dictionaries are never changed by both threads at once.
     /// </summary>
     public class CMsgMain
     {
@@ -21,6 +24,7 @@ namespace KOWatch
         public List<String[]> SortedList = new List<string[]>();
         public int FilteredListCountSinceLastRefresh;
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Add(CMsgIn _msg)
         {
             // The first message for an address creates its row before that row is updated.
@@ -79,6 +83,7 @@ namespace KOWatch
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void AddInitReceived(CMsgIn _msg)
         {
             if (!GAReceived.Contains(_msg.groupAdr))
@@ -90,6 +95,7 @@ namespace KOWatch
             Master.Invoke(new Form1.UpdateEntry0Delegate(Master.UpdateEntryDefault), new object[] { _msg.groupAdr.ToString(), _msg.Value, _msg.Timestamp.ToLongTimeString() });
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void AddInit(CMsgIn _msg, Dictionary<string, string[]> PropertiesGA)
         {
             // Unlike Add, this does not check GAReceived; the calls from readXML add without that

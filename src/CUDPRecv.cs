@@ -244,6 +244,8 @@ namespace KOWatch
                     isConnected = false;
                     // There is a 2 s pause before every connection attempt, including the first.
                     Thread.Sleep(2000);
+                    // The socket of the last attempt is closed before a new one is made.
+                    try { hsSock.Close(); } catch { }
                     hsSock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     hsSock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
                     hsSock.NoDelay = true;
@@ -253,6 +255,8 @@ namespace KOWatch
                         // The key, terminated by '\0', must be the first thing sent on a new
                         // connection.
                         lock (hsSock) { hsSock.Send(myEncoding.GetBytes(remoteKey + '\0')); }
+                        // A partial packet of an earlier connection is dropped.
+                        buffer = "";
 
                         isConnected = true;
                         // Set to true so that the first timeout in workSend sends a ping instead

@@ -38,12 +38,13 @@ namespace KOWatch
             // null if it was never loaded.
             if (Int32.TryParse(portStr, out port))
             {
+                HttpWebResponse response = null;
                 try
                 {
                     WebRequest request = WebRequest.Create("http://" + ip + ":" + port.ToString() + "/hscl?sys/cobjects.xml");
                     request.Timeout = 5000;
                     request.Credentials = CredentialCache.DefaultCredentials;
-                    HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                    response = (HttpWebResponse)request.GetResponse();
                     Console.WriteLine("XML Data - " + response.StatusDescription);
                     // Get the stream containing content returned by the server. 
                     Stream dataStream = response.GetResponseStream();
@@ -59,6 +60,8 @@ namespace KOWatch
                 catch (Exception e)
                 {
                     Console.WriteLine(e.Message);
+                    // Closing the response also closes its stream and frees the connection.
+                    try { response.Close(); } catch { }
                     isWorking = false;
                     // On any HTTP failure, return before Properties is touched.
                     return;
