@@ -33,7 +33,7 @@ namespace KOWatch
 
         public string ConnectionInfoStr = "";
         private Encoding myEncoding;
-        private string remoteIPPort = "0";
+        private string remoteHttpPort = "0";
 
         public CMsgMain cmsgMain;
         public CXMLProp gaProperties;
@@ -45,12 +45,12 @@ namespace KOWatch
             packetQueue = new BlockingQueue();
         }
 
-        public void setRemoteIP(string _ip, int _port, string _key, string _ipport)
+        public void setRemoteIP(string _ip, int _port, string _key, string _httpPort)
         {
             remoteIP = _ip;
             remotePort = _port;
             remoteKey = _key;
-            remoteIPPort = _ipport;
+            remoteHttpPort = _httpPort;
         }
 
         public void run()
@@ -106,7 +106,7 @@ namespace KOWatch
 
         public void ResetProperties(object _arg)
         {
-            gaProperties = new CXMLProp(remoteIP, remoteIPPort, cmsgMain);
+            gaProperties = new CXMLProp(remoteIP, remoteHttpPort, cmsgMain);
             gaProperties.readXML();
         }
 
