@@ -131,11 +131,9 @@ namespace KOWatch {
                 }
                 return;
             }
+            if(tryreconnect)
             {
-                if(tryreconnect)
-                {
-                    master.UpdateConnectionInfo();
-                }
+                master.UpdateConnectionInfo();
             }
             
             // MySQL uses "if not exists", but SQL Server and SQLite use plain CREATE TABLE, which
