@@ -288,7 +288,7 @@ namespace KOWatch
                                                 ConnectionInfoStr = "Verbunden/Connected";
                                                 cmsgMain.Master.UpdateConnectionInfo();
                                             }
-                                            else if ((hsPacket[0] != "99"))
+                                            else
                                             {
                                                 packetQueue.Enqueue(hsPacket);
                                                 if (ConnectionInfoStr != "Verbunden/Connected")
