@@ -92,7 +92,7 @@ namespace KOWatch
             }
 
             // Initial values only update the row; they never reach the protocol or the logs.
-            Master.Invoke(new Form1.UpdateEntry0Delegate(Master.UpdateEntryDefault), new object[] { _msg.groupAdr.ToString(), _msg.Value, _msg.Timestamp.ToLongTimeString() });
+            Master.Invoke(new Form1.UpdateEntryDefaultDelegate(Master.UpdateEntryDefault), new object[] { _msg.groupAdr.ToString(), _msg.Value, _msg.Timestamp.ToLongTimeString() });
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]

@@ -10,7 +10,7 @@ namespace KOWatch
     public partial class Form1 : Form
     {
         public delegate void UpdateEntryDelegate(string _ga, string _value, string _time);
-        public delegate void UpdateEntry0Delegate(string _ga, string _value, string _time);
+        public delegate void UpdateEntryDefaultDelegate(string _ga, string _value, string _time);
         public delegate void AddNewEntryDelegate(string[] _values);
         public delegate void AddToProtcolDelegate(string[] _values);
 
